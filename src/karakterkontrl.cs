@@ -141,9 +141,9 @@ public class karakterkontrl : MonoBehaviour
 
     void animasyon()
     {
-        // birkerezipla is true only while grounded, so this branch plays idle and walk frames. The
-        // else branch plays the airborne frames.
-        if(birkerezipla)
+        // No jump since the last landing, so this branch plays idle and walk frames. The else
+        // branch plays the airborne frames.
+        if(birkerezipla && ziplamasayac == 0)
         {
             if(horizontal == 0)
             {
@@ -300,6 +300,7 @@ public class karakterkontrl : MonoBehaviour
         // both jumps.
         ziplamasayac = 0;
         birkerezipla = true;
+        ikincikereziplabool = true;
 
     }
 
