@@ -107,13 +107,13 @@ public class FatBird : MonoBehaviour
 
 
         Vector3 gidilecekYol = karakter.transform.position - transform.position;
-        // ray.collider is null when nothing on layermask lies within 1000 units, and the tag check
-        // below would then throw.
+        // ray.collider is null when nothing on layermask lies within 1000 units, which counts as
+        // not seeing the player.
         ray = Physics2D.Raycast(transform.position, gidilecekYol, 1000, layermask);
 
         Debug.DrawLine(transform.position, ray.point, Color.yellow);
 
-        if (ray.collider.tag == "Player")
+        if (ray.collider != null && ray.collider.tag == "Player")
         {
             // ziplamakontrol stays false until kontrol finishes, so one jump runs at a time, about
             // 1.3 seconds apart.

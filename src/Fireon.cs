@@ -81,13 +81,13 @@ public class Fireon : MonoBehaviour
 
 
         Vector3 gidilecekYol = karakter.transform.position - transform.position;
-        // A null ray.collider, with nothing hit within 1000 units, makes the tag check throw.
+        // A null ray.collider, with nothing hit within 1000 units, counts as not seeing the player.
         ray = Physics2D.Raycast(transform.position, gidilecekYol, 1000, layermask);
 
         Debug.DrawLine(transform.position, ray.point, Color.yellow);
 
         // Every physics step sets FireOn again, so the animation follows sight with no delay.
-        if (ray.collider.tag == "Player")
+        if (ray.collider != null && ray.collider.tag == "Player")
         {
 
            Fireanimation.SetBool("FireOn",true);

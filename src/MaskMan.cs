@@ -213,7 +213,7 @@ public class MaskMan : MonoBehaviour
 
         Debug.DrawLine(transform.position, ray.point, Color.yellow);
 
-        if (ray.collider.tag == "Player")
+        if (ray.collider != null && ray.collider.tag == "Player")
         {
              // Speed is set each physics step: 6 while the player is seen, 2 otherwise.
              speed=6f;

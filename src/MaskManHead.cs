@@ -42,9 +42,8 @@ public class MaskManHead : MonoBehaviour
            
         }
 
-        // Checked on any trigger; only when can is exactly 0, so a value already below 0 never
-        // kills.
-        if(can==0)
+        // Checked on any trigger, so a can that a star took to 0 or below kills on the next one.
+        if(can<=0)
         {
             int rk = PlayerPrefs.GetInt("dusmansayisi");
             rk ++;
@@ -60,6 +59,8 @@ public class MaskManHead : MonoBehaviour
             Debug.Log(rk);
 
             transform.parent.gameObject.GetComponent<CircleCollider2D>().enabled=false;
+            // The head's own trigger goes off too, so the kill is counted once.
+            GetComponent<Collider2D>().enabled=false;
             // Scale (2,-2,2) flips the boss upside down and keeps its doubled size.
             transform.parent.localScale = new Vector3(2,-2, 2);
             StartCoroutine(sonracalistir());

@@ -119,12 +119,12 @@ public class Enemy : MonoBehaviour
 
 
         Vector3 gidilecekYol = karakter.transform.position - transform.position;
-        // A miss leaves ray.collider null and the tag check throws.
+        // A miss leaves ray.collider null, which counts as not seeing the player.
         ray = Physics2D.Raycast(transform.position, gidilecekYol, 1000, layermask);
 
         Debug.DrawLine(transform.position, ray.point, Color.yellow);
 
-        if (ray.collider.tag == "Player")
+        if (ray.collider != null && ray.collider.tag == "Player")
         {
              rinoanimation.SetBool("rinoHit",true);
             // Speed is never put back, so once it has seen the player it keeps 6.

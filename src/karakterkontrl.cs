@@ -378,9 +378,9 @@ public class karakterkontrl : MonoBehaviour
                 PlayerPrefs.SetInt("elmasayisi", x);
             }
         }
-        // DeathZone ignores dokunulmaz and always costs a life, then respawns at
+        // DeathZone ignores dokunulmaz and costs a life while any are left, then respawns at
         // gm.lastcheckpointPos after 0.5 s.
-        if(collision.gameObject.tag == "DeathZone")
+        if(can > 0 && collision.gameObject.tag == "DeathZone")
         {
             Destroy(canlar[--can]);
             checkpointkontrol = true;
@@ -521,9 +521,9 @@ public class karakterkontrl : MonoBehaviour
     void shurikenolustur()
     {
         
-        // Facing is taken from the last input, not localScale, so with no input the star always
-        // goes right. Rotation is ±90° to match the direction.
-        if(horizontal >= 0)
+        // Facing is taken from localScale, which animasyon sets from the last walk input.
+        // Rotation is ±90° to match the direction.
+        if(transform.localScale.x >= 0)
         {
             GameObject obj = Instantiate (shuriken, transform.position, Quaternion.Euler (new Vector3 (0,0,-90)));
             obj.GetComponent<Shuriken2> ().initilalize (Vector2.right);

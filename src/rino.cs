@@ -75,7 +75,7 @@ public class rino : MonoBehaviour
 
         Debug.DrawLine(transform.position, ray.point, Color.yellow);
 
-        if (ray.collider.tag == "Player")
+        if (ray.collider != null && ray.collider.tag == "Player")
         {
             // Set just above the check below, so the check is always true when the player is seen.
             rinohit=false;

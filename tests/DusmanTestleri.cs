@@ -28,6 +28,11 @@ public class DusmanTestleri : Sahne
         Oyna(1);
         Assert.True(anim.GetBool("rinoHit"));
         Assert.Equal(6, dusman.speed);
+        var yer = k.transform.position;
+        k.transform.position = new Vector2(1100, 50);
+        Oyna(1);
+        Assert.False(anim.GetBool("rinoHit"));
+        k.transform.position = yer;
         Oyna(1, KeyCode.C);
         for (int i = 0; i < 100 && !anim.GetBool("rinoDeath"); i++) Oyna(1);
         Assert.True(anim.GetBool("rinoDeath"));
@@ -100,8 +105,14 @@ public class DusmanTestleri : Sahne
     [Fact]
     public void Ates_oyuncuyu_gorunce_yanar()
     {
-        Kur();
+        var k = Kur();
         var ates = Seviye.Ates(4).GetComponent<Animator>();
+        Oyna(1);
+        Assert.True(ates.GetBool("FireOn"));
+        k.transform.position = new Vector2(1100, 50);
+        Oyna(1);
+        Assert.False(ates.GetBool("FireOn"));
+        k.transform.position = new Vector2(0, 0.5f);
         Oyna(1);
         Assert.True(ates.GetBool("FireOn"));
         Seviye.Zemin(2, 0.75f, 1, 1.5f);
@@ -112,7 +123,7 @@ public class DusmanTestleri : Sahne
     [Fact]
     public void Maskeli_adam_evreleri()
     {
-        Kur();
+        var k = Kur();
         Seviye.Platform(4);
         var m = Seviye.MaskeliAdam(8, null, null);
         Seviye.Platform(12);
@@ -140,6 +151,9 @@ public class DusmanTestleri : Sahne
         Assert.Equal(0.5f, adam.ateshizi);
         Oyna(30);
         Assert.True(anim.GetBool("MaskManFall"));
+        k.transform.position = new Vector2(1100, 50);
+        Oyna(1);
+        Assert.Equal(2, adam.speed);
     }
 
     [Fact]
@@ -167,6 +181,18 @@ public class DusmanTestleri : Sahne
         Assert.Equal(-2, m.transform.localScale.y);
         Oyna(25);
         Assert.True(m == null && kapi1 == null && kapi2 == null);
+        m = Seviye.MaskeliAdam(8, null, null);
+        kafa = m.GetComponentInChildren<MaskManHead>();
+        kafa.can = 1;
+        k.transform.position = new Vector2(6.5f, 0.5f);
+        Oyna(1, KeyCode.C);
+        for (int i = 0; i < 20 && kafa.can > 0; i++) Oyna(1);
+        Assert.Equal(0, kafa.can);
+        k.transform.position = m.transform.position + new Vector3(0, 1.8f, 0);
+        Oyna(1);
+        Assert.Equal(2, PlayerPrefs.GetInt("dusmansayisi"));
+        Oyna(25);
+        Assert.True(m == null);
     }
 
     [Fact]
@@ -190,7 +216,7 @@ public class DusmanTestleri : Sahne
     [Fact]
     public void Rino_noktalar_arasinda_gider()
     {
-        Kur();
+        var k = Kur();
         var duvar = Seviye.Zemin(3, 0.75f, 1, 1.5f);
         var r = Seviye.Rino(8, 6, 10);
         Oyna(50);
@@ -206,6 +232,10 @@ public class DusmanTestleri : Sahne
         var x = r.transform.position.x;
         Oyna(10);
         Assert.Equal(0.4f, System.Math.Abs(r.transform.position.x - x), 2);
+        k.transform.position = new Vector2(1100, 50);
+        x = r.transform.position.x;
+        Oyna(10);
+        Assert.Equal(0.1f, System.Math.Abs(r.transform.position.x - x), 2);
         for (int i = 0; i < 3; i++) r.GetComponent<rino>().rinolme();
         Assert.StartsWith("rinolme", Sprite(r.transform));
     }

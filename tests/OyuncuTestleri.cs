@@ -72,7 +72,9 @@ public class OyuncuTestleri : Sahne
         Oyna(10);
         Assert.True(yildiz == null);
         Oyna(1, KeyCode.C);
+        yildiz = GameObject.FindGameObjectWithTag("Shuriken");
         Oyna(1);
+        Assert.True(yildiz.transform.position.x < k.transform.position.x);
         Oyna(1, KeyCode.C);
         Assert.Equal(0, k.shurikensayac);
         Assert.Equal(1, Say("Yildiz"));
