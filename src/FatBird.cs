@@ -78,13 +78,11 @@ public class FatBird : MonoBehaviour
 
         if(collision.gameObject.tag=="Shuriken")
         {
-            // bb is this same component; disabling it stops the sight checks and jumps before the
-            // delayed destroy.
-            FatBird bb = transform.gameObject.GetComponent<FatBird>();
             fatbirdanimation.SetBool("FatBirdHit",true);
              fatbirdanimation.SetBool("FatBirdFall",false);
            fatbirdanimation.SetBool("FatBirdIdle",false);
-            bb.enabled=false;
+            // Disabling this component stops the sight checks and jumps before the delayed destroy.
+            enabled=false;
            
             // Turning off the collider stops a second star or a stomp from triggering the death
             // twice.

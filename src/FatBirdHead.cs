@@ -26,25 +26,25 @@ public class FatBirdHead : MonoBehaviour
     {
         if (trigger.CompareTag("Player"))
         {
-            // The saved count only ever goes up; rk is always one above the stored value, so it is
-            // always written.
-            int rk = PlayerPrefs.GetInt("dusmansayisi");
-            rk ++;
+            // The saved count only ever goes up; dusmansayisi is always one above the stored value,
+            // so it is always written.
+            int dusmansayisi = PlayerPrefs.GetInt("dusmansayisi");
+            dusmansayisi ++;
 
-            if (rk > PlayerPrefs.GetInt("dusmansayisi"))
+            if (dusmansayisi > PlayerPrefs.GetInt("dusmansayisi"))
              {
-                 PlayerPrefs.SetInt("dusmansayisi", rk);
+                 PlayerPrefs.SetInt("dusmansayisi", dusmansayisi);
              }
 
-            Debug.Log(rk);
+            Debug.Log(dusmansayisi);
             // The trigger must carry a Rigidbody2D, which the Player-tagged object is assumed to
             // have.
             trigger.GetComponent<Rigidbody2D>().AddForce(Vector2.up *600);
-    FatBird bb = transform.parent.gameObject.GetComponent<FatBird>();
+    FatBird fatbird = transform.parent.gameObject.GetComponent<FatBird>();
             fatbirdanimator.SetBool("FatBirdHit",true);
              fatbirdanimator.SetBool("FatBirdFall",false);
            fatbirdanimator.SetBool("FatBirdIdle",false);
-            bb.enabled=false;
+            fatbird.enabled=false;
            
             // The collider and FatBird sit on the parent, so this script must be on a direct
             // child.

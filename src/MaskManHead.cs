@@ -45,18 +45,18 @@ public class MaskManHead : MonoBehaviour
         // Checked on any trigger, so a can that a star took to 0 or below kills on the next one.
         if(can<=0)
         {
-            int rk = PlayerPrefs.GetInt("dusmansayisi");
-            rk ++;
+            int dusmansayisi = PlayerPrefs.GetInt("dusmansayisi");
+            dusmansayisi ++;
 
-            if (rk > PlayerPrefs.GetInt("dusmansayisi"))
+            if (dusmansayisi > PlayerPrefs.GetInt("dusmansayisi"))
              {
-                 PlayerPrefs.SetInt("dusmansayisi", rk);
+                 PlayerPrefs.SetInt("dusmansayisi", dusmansayisi);
              }
 
-            MaskMan bb = transform.parent.gameObject.GetComponent<MaskMan>();
-            bb.enabled=false;
+            MaskMan maskman = transform.parent.gameObject.GetComponent<MaskMan>();
+            maskman.enabled=false;
 
-            Debug.Log(rk);
+            Debug.Log(dusmansayisi);
 
             transform.parent.gameObject.GetComponent<CircleCollider2D>().enabled=false;
             // The head's own trigger goes off too, so the kill is counted once.

@@ -39,9 +39,9 @@ public class Dusmanoldurme : MonoBehaviour
 
 
             trigger.GetComponent<Rigidbody2D>().AddForce(Vector2.up *600);
-    Enemy aa = transform.parent.gameObject.GetComponent<Enemy>();
+    Enemy dusman = transform.parent.gameObject.GetComponent<Enemy>();
             rinoanimator.SetBool("rinoDeath",true);
-            aa.enabled=false;
+            dusman.enabled=false;
            
             // Enemy uses a BoxCollider2D, unlike the CircleCollider2D on the other enemies.
             transform.parent.gameObject.GetComponent<BoxCollider2D>().enabled=false;

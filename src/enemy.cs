@@ -92,11 +92,9 @@ public class Enemy : MonoBehaviour
 
        if(collision.gameObject.tag== "Shuriken")
        {
-        // aa is this same component; disabling it stops movement and sight checks until the
-        // destroy.
-        Enemy aa = transform.gameObject.GetComponent<Enemy>();
             rinoanimation.SetBool("rinoDeath",true);
-            aa.enabled=false;
+            // Disabling this component stops movement and sight checks until the destroy.
+            enabled=false;
            
             transform.gameObject.GetComponent<BoxCollider2D>().enabled=false;
             transform.localScale = new Vector3(1,-1, 1);

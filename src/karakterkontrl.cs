@@ -369,13 +369,13 @@ public class karakterkontrl : MonoBehaviour
 
         if(collision.gameObject.tag == "Topla")
         {
-            int x = PlayerPrefs.GetInt("elmasayisi");
-            x++;
-            Debug.Log(x);
-            // x is always one more than the stored value, so this increments the saved total on
-            // every "Topla" pickup across sessions.
-            if(x > PlayerPrefs.GetInt("elmasayisi")) {
-                PlayerPrefs.SetInt("elmasayisi", x);
+            int elmasayisi = PlayerPrefs.GetInt("elmasayisi");
+            elmasayisi++;
+            Debug.Log(elmasayisi);
+            // elmasayisi is always one more than the stored value, so this increments the saved total
+            // on every "Topla" pickup across sessions.
+            if(elmasayisi > PlayerPrefs.GetInt("elmasayisi")) {
+                PlayerPrefs.SetInt("elmasayisi", elmasayisi);
             }
         }
         // DeathZone ignores dokunulmaz and costs a life while any are left, then respawns at
