@@ -10,7 +10,7 @@ public class rino : MonoBehaviour
     SpriteRenderer spriterenderer;
     private bool mesafealmabool=true;
     private bool ilerigeribool=true;
-    private bool rinohit = true;
+    private bool rinoyurume = true;
     private GameObject[] gidileceknokta;
     public Sprite[] rinoyurumeanim;
     public Sprite[] rinovurmanim;
@@ -24,7 +24,7 @@ public class rino : MonoBehaviour
     private float rinohiz=0.5f;
 
     private float horizontal;
-    private Vector3 gizmosmesafe;
+    private Vector3 yon;
     private Vector3 vec;
     private Rigidbody2D fizik;
     private int mesafesayac;
@@ -78,11 +78,11 @@ public class rino : MonoBehaviour
         if (ray.collider != null && ray.collider.tag == "Player")
         {
             // Set just above the check below, so the check is always true when the player is seen.
-            rinohit=false;
+            rinoyurume=false;
             rinohiz=2f;
              
 
-                if(!rinohit)
+                if(!rinoyurume)
             {
                 rinovurmaanimzaman+=Time.deltaTime;
 
@@ -112,7 +112,7 @@ public class rino : MonoBehaviour
 
         else
         {
-            rinohit=true;
+            rinoyurume=true;
             // 0.5 is the patrol speed, 2 the chase speed.
             rinohiz=0.5f;
 
@@ -165,7 +165,7 @@ void noktalaragit()
 {
      
 
-     if(rinohit)
+     if(rinoyurume)
      {
 
         
@@ -223,13 +223,13 @@ void noktalaragit()
     {
 
     // The direction is fixed when a point is chosen and held until it is reached.
-    gizmosmesafe=(gidileceknokta[mesafesayac].transform.position - transform.position).normalized;
+    yon=(gidileceknokta[mesafesayac].transform.position - transform.position).normalized;
     mesafealmabool=false;
 
     }
 
     float mesafe=Vector3.Distance(transform.position,gidileceknokta[mesafesayac].transform.position);
-    transform.position=transform.position+gizmosmesafe*Time.deltaTime*rinohiz;
+    transform.position=transform.position+yon*Time.deltaTime*rinohiz;
 
     // With speed 2 and a 0.02 s step it moves 0.04 per step, well inside the 0.5 radius, so it
     // cannot step over a point.
