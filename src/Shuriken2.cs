@@ -33,7 +33,7 @@ public class Shuriken2 : MonoBehaviour
         Destroy(gameObject);
     }
 
-    public void initilalize(Vector2 direction)
+    public void initialize(Vector2 direction)
     {
         this.direction = direction;
     }

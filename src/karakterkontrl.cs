@@ -526,12 +526,12 @@ public class karakterkontrl : MonoBehaviour
         if(transform.localScale.x >= 0)
         {
             GameObject obj = Instantiate (shuriken, transform.position, Quaternion.Euler (new Vector3 (0,0,-90)));
-            obj.GetComponent<Shuriken2> ().initilalize (Vector2.right);
+            obj.GetComponent<Shuriken2> ().initialize (Vector2.right);
         }
         else
         {
             GameObject obj = Instantiate (shuriken, transform.position, Quaternion.Euler (new Vector3 (0,0,90)));
-            obj.GetComponent<Shuriken2> ().initilalize (Vector2.left);
+            obj.GetComponent<Shuriken2> ().initialize (Vector2.left);
         }
         
         
