@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The enemies' jobs (10 to 18).</summary>
+/// <summary>The enemies, the boss and its spears.</summary>
 public class DusmanTestleri : Sahne
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The player's jobs (1 to 9) and the HUD's (19 to 21).</summary>
+/// <summary>The player, the checkpoint and the HUD.</summary>
 public class OyuncuTestleri : Sahne
 {
     [Fact]
